@@ -133,9 +133,11 @@ public static class Time
     public static void Advance(float seconds)
     {
         float end = time + seconds;
-        while (waiting.Count > 0 && waiting.Min(w => w.due) <= end)
+        while (waiting.Count > 0)
         {
-            var next = waiting.OrderBy(w => w.due).First();
+            var next = waiting.MinBy(w => w.due);
+            if (next.due > end)
+                break;
             waiting.Remove(next);
             time = next.due;
             Resume(next.owner, next.routine);
