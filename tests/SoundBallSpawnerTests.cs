@@ -31,11 +31,12 @@ public class SoundBallSpawnerTests
     }
 
     [Theory]
-    [InlineData(true, new[] { 1, 2, 2, 3, 3, 3 })]
-    [InlineData(false, new[] { 1, 2, 2, 3, 4, 4 })]
-    public void SequenceSpawnsAfterEachGapAndLoopsOnlyForOthers(bool player, int[] ballsEachSecond)
+    [InlineData(true, new[] { 1, 2, 2, 3, 3, 3 }, 1f, 2f)]
+    [InlineData(false, new[] { 1, 2, 2, 3, 4, 4 }, 1f, 2f)]
+    [InlineData(false, new[] { 1, 1 })]
+    public void SequenceSpawnsAfterEachGapAndLoopsOnlyForOthers(bool player, int[] ballsEachSecond, params float[] gaps)
     {
-        var spawner = Scene.Lane(player, 1, 2);
+        var spawner = Scene.Lane(player, gaps);
         spawner.StartCoroutine(spawner.StartSpawning());
         foreach (var balls in ballsEachSecond)
         {

@@ -64,8 +64,8 @@ public class SoundBallSpawner : MonoBehaviour
             yield return new WaitForSeconds(spawnSequenceGap[i]);
             GenerateSoundBall();
         }
-        // Non-player spawners loop the sequence forever. Player spawners run it only once.
-        if (!player)
+        // Non-player spawners loop a non-empty sequence forever. Player spawners run it only once.
+        if (!player && spawnSequenceGap.Count > 0)
             StartCoroutine(StartSpawning());
 
     }
