@@ -18,7 +18,6 @@ namespace Sirenix.OdinInspector
 
 namespace Sirenix.Utilities
 {
-    // One shared config object per type: the asset that the inspector edits.
     public class GlobalConfig<T> where T : GlobalConfig<T>, new()
     {
         public static T Instance { get; } = new T();

@@ -30,7 +30,6 @@ public class Object
 
     public static GameObject Instantiate(GameObject original) => Instantiate(original, original.transform.localPosition, Quaternion.identity);
 
-    // Copies the tag, active state and components with their field values.
     public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
     {
         var clone = new GameObject(original.name + "(Clone)") { tag = original.tag, activeSelf = false };
@@ -63,6 +62,7 @@ public class MonoBehaviour : Component
 
     // Runs to the first yield; Time.Advance resumes it.
     public void StartCoroutine(IEnumerator routine) => Time.Resume(this, routine);
+    public void StopAllCoroutines() => Time.Stop(this);
 
     // Awake once, then OnEnable on every activation, found by name.
     internal void Enable()
@@ -151,6 +151,6 @@ public static class Time
             waiting.Add((time + ((routine.Current as WaitForSeconds)?.seconds ?? 0), owner, routine));
     }
 
-    // Drops the routines of objects no longer active in the hierarchy, as the engine does.
-    internal static void Stop() => waiting.RemoveAll(w => !w.owner.gameObject.activeInHierarchy);
+    // Drops the owner's routines and those of objects no longer active in the hierarchy.
+    internal static void Stop(MonoBehaviour owner = null) => waiting.RemoveAll(w => w.owner == owner || !w.owner.gameObject.activeInHierarchy);
 }

@@ -59,6 +59,11 @@ public class TurnOnSpiral : MonoBehaviour
         StartCoroutine(ShowAllStickers());
     }
 
+    private void OnDisable()
+    {
+        StopAllCoroutines();
+    }
+
     private void HideEverything()
     {
         foreach (var item in SpawnObjectList)
