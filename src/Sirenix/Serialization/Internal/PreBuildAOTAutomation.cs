@@ -46,8 +46,8 @@ namespace Sirenix.Serialization.Internal
                     // Unity stores the folder's .meta file beside the folder rather than inside
                     // it, so the recursive delete above leaves it behind. Trimming a trailing
                     // slash makes "Assets/Foo/" become "Assets/Foo.meta".
-                    string include = GlobalConfig<AOTGenerationConfig>.Instance.AOTFolderPath.TrimEnd('/', '\\') + ".meta";
-                    File.Delete(include);
+                    string metaFile = GlobalConfig<AOTGenerationConfig>.Instance.AOTFolderPath.TrimEnd('/', '\\') + ".meta";
+                    File.Delete(metaFile);
 
                     // Without a refresh the asset database would still list the deleted library
                     // until the next import.
