@@ -1,4 +1,4 @@
-// The start: plays the Unity editor's part in a temporary folder.
+// Plays the Unity editor's part in a temporary folder.
 using System;
 using System.Collections.Generic;
 using System.IO;
